@@ -201,10 +201,9 @@ namespace ToleranceFit
 					return 1;
 				}
 				
-				// For K, M and N of grades 3 to 8 over 3 up to 500, the deviation gets the step
-				// between this grade and the next finer one. Because && binds tighter than ||, P
-				// and every letter after it get the same step at grade 7 or finer, for any size.
-				if (size > 3 && size <= 500 && Convert.ToInt16(holeV) >= 3 && Convert.ToInt16(holeV) <= 8 && (holeS.Equals("K") || holeS.Equals("M") || holeS.Equals("N")) || (string.Compare(holeS, "P", true) >= 0 && Convert.ToInt16(holeV) <= 7)) {
+				// Over 3 up to 500, K, M and N of grades 3 to 8, and P and every letter after it of
+				// grades 3 to 7, get the step between this grade and the next finer one.
+				if (size > 3 && size <= 500 && Convert.ToInt16(holeV) >= 3 && Convert.ToInt16(holeV) <= 8 && ((holeS.Equals("K") || holeS.Equals("M") || holeS.Equals("N")) || (string.Compare(holeS, "P", true) >= 0 && Convert.ToInt16(holeV) <= 7))) {
 					kpc11 += kValue - TOLdata.GC[index, value - 1];
 				}
 				 

@@ -48,7 +48,7 @@ namespace CustomWPFWindow.Controls
         /// <summary>
         /// Caption style mask that SetWindowNoBorder clears from GWL_STYLE.
         /// </summary>
-        public const long WS_CAPTION = 786432L;
+        public const long WS_CAPTION = 12582912L;
 
         public static int GWL_STYLE = -16;
         public static int GWL_EXSTYLE = -20;

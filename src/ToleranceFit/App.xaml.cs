@@ -1,0 +1,8 @@
+using System.Windows;
+
+namespace ToleranceFit
+{
+	public partial class App : Application
+	{
+	}
+}
