@@ -91,8 +91,8 @@ namespace CustomWPFWindow.Controls
 
         protected override void OnInitialized(EventArgs e)
         {
-            // Runs when this element is initialized, before base raises Initialized.
-            SetWindowNoBorder();    
+            // While the window is built from markup it has no handle yet, so wait until it is loaded.
+            Loaded += delegate { SetWindowNoBorder(); };
             base.OnInitialized(e);
         }
 
