@@ -255,15 +255,15 @@ namespace ToleranceFit
 				es = k1 / 2;
 				ei = -es;
 			} else {
-				int ksyIndex = -1;
+				int zsyIndex = -1;
 				for (int i = 0; i < TOLdata.Zsy.GetLength(1); i++) {
 					if (shaftS.Equals(TOLdata.Zsy[0, i]) && Convert.ToInt16(shaftV) >= Convert.ToInt16(TOLdata.Zsy[1, i]) && Convert.ToInt16(shaftV) <= Convert.ToInt16(TOLdata.Zsy[2, i])) {
-						ksyIndex = i;
+						zsyIndex = i;
 						break;
 					}
 				}
 				int pcIndex = Search(size, TOLdata.Pcc);
-				double k3 = TOLdata.Zpc[pcIndex, ksyIndex];
+				double k3 = TOLdata.Zpc[pcIndex, zsyIndex];
 				if (k3 == 9999){
 					return 1;
 				}
