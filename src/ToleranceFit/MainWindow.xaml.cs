@@ -194,31 +194,31 @@ namespace ToleranceFit
 					}
 				}
 				
-				// kpc11 - 最终的偏移值
+				// kpc - 最终的偏移值
 				int pcc_index = Search(size, TOLdata.Pcc);
-				double kpc11 = TOLdata.Kpc[pcc_index, ksy_index];
-				if (kpc11 == 9999) {
+				double kpc = TOLdata.Kpc[pcc_index, ksy_index];
+				if (kpc == 9999) {
 					return 1;
 				}
 				
 				// Over 3 up to 500, K, M and N of grades 3 to 8, and P and every letter after it of
 				// grades 3 to 7, get the step between this grade and the next finer one.
 				if (size > 3 && size <= 500 && Convert.ToInt16(holeV) >= 3 && Convert.ToInt16(holeV) <= 8 && ((holeS.Equals("K") || holeS.Equals("M") || holeS.Equals("N")) || (string.Compare(holeS, "P", true) >= 0 && Convert.ToInt16(holeV) <= 7))) {
-					kpc11 += kValue - TOLdata.GC[index, value - 1];
+					kpc += kValue - TOLdata.GC[index, value - 1];
 				}
 				 
 				// Letters sorting at or before H take EI from the table and add the tolerance
 				// upward. The rest take ES and subtract downward. JS never gets here.
 				if (string.Compare(holeS, "H", true) <= 0) {
-					EI = kpc11;
+					EI = kpc;
 					ES = EI + kValue;
 				} else {
 					// For M6 over 250 up to 315, the table value and the step are replaced by -9
 					// outright.
 					if (holeN == "M6" && size > 250 && size <= 315) {
-						kpc11 = -9;
+						kpc = -9;
 					}
-					ES = kpc11;
+					ES = kpc;
 					EI = ES - kValue;
 				}
 			}
@@ -244,15 +244,15 @@ namespace ToleranceFit
 
 			int gc = (shaftV.Equals("01")) ? 0 : Convert.ToInt16(shaftV) + 1;
 			int gcIndex = Search(size, TOLdata.Gcc);
-			double k1 = TOLdata.GC[gcIndex, gc];
-			if (k1 == 9999) {
+			double zValue = TOLdata.GC[gcIndex, gc];
+			if (zValue == 9999) {
 				return 1;
 			}
 			if (shaftS == "h"){
 				es = 0;
-				ei = -k1;
+				ei = -zValue;
 			} else if (shaftS == "js") {
-				es = k1 / 2;
+				es = zValue / 2;
 				ei = -es;
 			} else {
 				int zsyIndex = -1;
@@ -263,18 +263,18 @@ namespace ToleranceFit
 					}
 				}
 				int pcIndex = Search(size, TOLdata.Pcc);
-				double k3 = TOLdata.Zpc[pcIndex, zsyIndex];
-				if (k3 == 9999){
+				double zpc = TOLdata.Zpc[pcIndex, zsyIndex];
+				if (zpc == 9999){
 					return 1;
 				}
 				// Shaft letters up to h take es from the table, the rest take ei. Shafts get no
 				// grade step.
 				if (string.Compare(shaftS, "h", true) <= 0) {
-					es = k3;
-					ei = es - k1;
+					es = zpc;
+					ei = es - zValue;
 				}else{
-					ei = k3;
-					es = ei + k1;
+					ei = zpc;
+					es = ei + zValue;
 				}
 			}
 			es /= 1000;
